@@ -83,6 +83,7 @@ public class ProtoBridge : MonoBehaviour {
     }
 
     public void SetPosition(IntPtr machine, float x, float y, float z) {
+        set_position(machine, x, y, z);
     }
 
     public void SetRange(int radius) {

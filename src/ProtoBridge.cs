@@ -74,8 +74,7 @@ public class ProtoBridge : MonoBehaviour {
 
     //returns a pointer to the controller created
     public IntPtr InitController(int count, string args) {
-        IntPtr controller = initializeController(count, args); 
-        return controller;
+        return initializeController(count, args);
     }
 
     public void DestroyController(IntPtr controller) {
